@@ -66,6 +66,7 @@ namespace Alvavik.Renrifen.Bratelor.BibliotekaPrzenosna
 				u1.Licznik * u2.Mianownik + u2.Licznik * u1.Mianownik,
 				u1.Mianownik * u2.Mianownik
 			);
+			u.Uprość();
 			return u;
 		}
 
