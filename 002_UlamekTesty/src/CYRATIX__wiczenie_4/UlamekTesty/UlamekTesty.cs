@@ -201,5 +201,25 @@ namespace UlamekTesty
 
             }
         }
+
+        [TestMethod]
+        public void TestOdwrotnosciIPrzeciwnego()
+        {
+            Assert.AreEqual(new Ułamek(4, 3), new Ułamek(3, 4).Odwrotność());
+            Assert.AreEqual(new Ułamek(-3, 4), -new Ułamek(6, 8));
+
+            Assert.ThrowsException<DivideByZeroException>(() => Ułamek.Zero.Odwrotność());
+            Assert.ThrowsException<DivideByZeroException>(() => Ułamek.Jeden / Ułamek.Zero);
+        }
+
+        [TestMethod]
+        public void TestToStringIKonwersjiNaDouble()
+        {
+            var ulamek = new Ułamek(-6, 8);
+            ulamek.Uprość();
+
+            Assert.AreEqual("-3/4", ulamek.ToString());
+            Assert.AreEqual(-0.75, (double)ulamek);
+        }
     }
 }
