@@ -155,7 +155,7 @@ namespace UlamekTesty
             {
                 var licznik = losujLiczbeCalkowita();
 
-                Ułamek ułamek = (Ułamek)licznik;
+                Ułamek ułamek = licznik;
 
                 Assert.AreEqual(licznik, ułamek.Licznik);
                 Assert.AreEqual(1, ułamek.Mianownik);
@@ -172,11 +172,9 @@ namespace UlamekTesty
                     losujLiczbeCalkowita(),
                     losujLiczbeCalkowitaRoznaOdZera());
 
-                var nieUproszkowany = ułamek;
+                var nieUproszczony = ułamek;
                 ułamek.Uprość();
-                var ToDouble1 = nieUproszkowany.ToDouble();
-                var ToDouble2 = ułamek.ToDouble();
-                Assert.AreEqual(ToDouble1, ToDouble2, 10e-11);
+                Assert.AreEqual(nieUproszczony.ToDouble(), ułamek.ToDouble(), 10e-11);
 
             }
         }
